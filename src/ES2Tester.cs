@@ -1719,11 +1719,10 @@ public class ES2Tester : MonoBehaviour
 		{
 			SubmitError("Data loaded using Load<Transform> does not match data saved using Save method.");
 		}
-		// This checks the overload that returns a Transform. The comparison still uses newGO's
-		// transform.
+		// This checks the overload that returns a Transform, comparing the Transform it returns.
 		ES2.Save(thisTransform, testFilename);
 		Transform tempTransform = ES2.Load<Transform>(testFilename);
-		if(!TransformsAreEqual(newGO.transform, this.transform))
+		if(!TransformsAreEqual(tempTransform, this.transform))
 		{
 			SubmitError("Data loaded using Load<Transform> does not match data saved using Save method.");
 		}

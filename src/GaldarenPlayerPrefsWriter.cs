@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 public class GaldarenPlayerPrefsWriter : GaldarenWriter
@@ -11,8 +12,8 @@ public class GaldarenPlayerPrefsWriter : GaldarenWriter
 	}	
 	
 	/// <summary>
-	/// Header and body are joined before encoding; Append concatenates Base64 text onto the stored
-	/// string.
+	/// Header and body are joined before encoding; Append joins them onto the stored bytes and
+	/// encodes the whole again.
 	/// </summary>
 	public override void Save()
 	{		
@@ -57,13 +58,14 @@ public class GaldarenPlayerPrefsWriter : GaldarenWriter
 	}
 	
 	/// <summary>
-	/// Appends by joining the Base64 strings, so earlier and new bytes stay in one entry.
+	/// Appends by joining the stored bytes and the new ones and encoding them once, so the key stays
+	/// one Base64 string.
 	/// </summary>
 	public void AppendRaw(byte[] bytes)
 	{
 		if(PlayerPrefs.HasKey(settings.filenameData.playerPrefsPath))
 		{
-			SaveRaw(PlayerPrefs.GetString(settings.filenameData.playerPrefsPath) + Convert.ToBase64String(bytes));
+			SaveRaw(Convert.FromBase64String(PlayerPrefs.GetString(settings.filenameData.playerPrefsPath)).Concat(bytes).ToArray());
 		}
 		else
 		{
