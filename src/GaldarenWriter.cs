@@ -16,7 +16,7 @@ public abstract class GaldarenWriter : IDisposable
 	protected BinaryWriter writer;
 	private byte key;
 	private byte collectionType;
-	internal const byte footer = 0xE5;
+	private const byte footer = 0xE5;
 	
 	public static GaldarenWriter Create(ES2Settings settings)
 	{
