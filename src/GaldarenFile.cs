@@ -45,8 +45,8 @@ public class GaldarenFile
 				{
 					// Deletion is recursive, so every saved file beneath the folder is removed
 					// too.
-					if(Directory.Exists(settings.filenameData.filePath) && Directory.Exists(settings.filenameData.filePath))
-						Directory.Delete(settings.filenameData.filePath, true);
+					if(Directory.Exists(settings.filenameData.directoryPath))
+						Directory.Delete(settings.filenameData.directoryPath, true);
 				}
 			}
 		}
