@@ -19,7 +19,7 @@ public class GaldarenLoad
 				// Read the header.
 				reader.ReadHeader(ES2Keys.KeysFromType(typeof(T)));
 				// Add it to the list.
-				list.Add((T)reader.Read<T>());
+				list.Add(reader.Read<T>());
 				// Read the footer.
 				reader.ReadFooter();
 			}
@@ -38,7 +38,7 @@ public class GaldarenLoad
 			reader.ReadHeader(ES2Keys.KeysFromType(typeof(T)));
 			
 			// On a type mismatch the header read is expected to throw before any value is read.
-			return (T)reader.Read<T>();
+			return reader.Read<T>();
 		}
 	}
 	
@@ -107,7 +107,7 @@ public class GaldarenLoad
 				// Read the header
 				reader.ReadHeader((byte)ES2Keys.KeyFromType(typeof(T)), (byte)ES2.CollectionType.Array);
 				// Add the array to our list.
-				list.Add((T[])reader.ReadArray<T>());
+				list.Add(reader.ReadArray<T>());
 				// Read the footer.
 				reader.ReadFooter();
 			}
@@ -125,7 +125,7 @@ public class GaldarenLoad
 			// Read the header.
 			reader.ReadHeader((byte)ES2Keys.KeyMaskType.IValue, (byte)ES2.CollectionType.Dictionary);
 			// Read the dictionary.
-			return (Dictionary<TKey, TValue>)reader.ReadDictionary<TKey, TValue>();
+			return reader.ReadDictionary<TKey, TValue>();
 		}
 	}
 	
