@@ -302,7 +302,7 @@ public class ES2Tester : MonoBehaviour
 		ES2.Save(thisTransform, testFilename);
 		// This overload writes the loaded data into an existing Transform instead of returning a
 		// new one. The check then compares that target with this object's own transform.
-		ES2.Load<Transform>(testFilename, (newGO.transform));
+		ES2.Load<Transform>(testFilename, newGO.transform);
 		if(!TransformsAreEqual(newGO.transform, this.transform))
 		{
 			SubmitError("Data loaded using Load<Transform> does not match data saved using Save method.");
@@ -703,7 +703,7 @@ public class ES2Tester : MonoBehaviour
 		// Append mode is used for the Transform as well, and the data is loaded into the existing
 		// object as in the other Transform checks.
 		ES2.Save(thisTransform, testFilenameWithTag + "R", settings);
-		ES2.Load<Transform>(testFilenameWithTag + "R", (newGO.transform));
+		ES2.Load<Transform>(testFilenameWithTag + "R", newGO.transform);
 		if(!TransformsAreEqual(newGO.transform, this.transform))
 		{
 			SubmitError("Data loaded using Load<Transform> does not match data saved using Save method.");
@@ -789,7 +789,7 @@ public class ES2Tester : MonoBehaviour
 			SubmitError("Data loaded using Load<Quaternion> does not match data saved using Save method.");
 		}
 		ES2.Save(thisTransform, testFilenameWithTag);
-		ES2.Load<Transform>(testFilenameWithTag, (newGO.transform));
+		ES2.Load<Transform>(testFilenameWithTag, newGO.transform);
 		if(!TransformsAreEqual(newGO.transform, this.transform))
 		{
 			SubmitError("Data loaded using Load<Transform> does not match data saved using Save method.");
