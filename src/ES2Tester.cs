@@ -1460,8 +1460,8 @@ public class ES2Tester : MonoBehaviour
 			}
 		}
 		// The same Transform is saved three times as an array.
-		Transform[] myMats = { thisTransform, thisTransform, thisTransform};
-		ES2.Save(myMats, testFilename, encryptedSettings);
+		Transform[] myTransforms = { thisTransform, thisTransform, thisTransform};
+		ES2.Save(myTransforms, testFilename, encryptedSettings);
 		// All three loaded entries are written into the same newTransform. The check compares only
 		// that one object with the source.
 		ES2.LoadArray<Transform>(testFilename, new Transform[] {newTransform, newTransform, newTransform});
